@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.Course.Course;
+
+public interface IAlbumTagsRepository : IRepository<AlbumTags>
+{
+}
