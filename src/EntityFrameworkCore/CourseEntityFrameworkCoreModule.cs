@@ -20,7 +20,7 @@ namespace QuaviNia.XTime.Course.EntityFrameworkCore;
     typeof(SiteEntityFrameworkCoreModule),
     typeof(AbpIdentityEntityFrameworkCoreModule),
     typeof(QuaviNia.XTime.Module.ModuleDomainModule),
-    typeof(QuaviNia.XTime.Module.EntityFrameworkCore.ModuleEntityFrameworkCoreModule) )]
+    typeof(ModuleEntityFrameworkCoreModule))]
 public class CourseEntityFrameworkCoreModule : AbpModule
 {
     public override void ConfigureServices(ServiceConfigurationContext context)
